@@ -1,0 +1,41 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class motion : MonoBehaviour
+{
+	public float WalkX;
+
+	public float WalkZ;
+
+	public float WalkY;
+
+	public GameObject objectGame;
+
+	public virtual void Start()
+	{
+	}
+	
+	public virtual void Update()
+	{
+	}
+	
+	/// <summary>
+	/// Defining this hook makes the script handle root motion, so the Animator's own movement is
+	/// not applied. Position moves by Walk speeds per second.
+	/// </summary>
+	public virtual void OnAnimatorMove()
+	{
+		Vector3 vector = transform.position;
+		vector.x += WalkX * Time.deltaTime;
+		vector.y += WalkY * Time.deltaTime;
+		vector.z += WalkZ * Time.deltaTime;
+		transform.position = vector;
+	}
+	
+	public virtual void Main()
+	{
+	}
+}
