@@ -600,6 +600,10 @@ public class dumperscript : MonoBehaviour
 		{
 			GUI.DrawTexture(btnBrakeRect, BrakeButtonNormalText);
 		}
+		if (GUI.Button(CameraRect, string.Empty, CameraButtonStyle))
+		{
+			setCameraView();
+		}
 		// Pausing by button shows an interstitial only the first time in this scene.
 		if (GUI.Button(pauseRect, string.Empty, PausedButtonStyle))
 		{

@@ -87,7 +87,7 @@ public Texture LevelLockedTexture;
 	
 	
 		//-----for loading bar used to load the apps--
-		showtitle = false;
+		showtitle = true;
 		loadbar =true;
 	
 		
@@ -341,6 +341,10 @@ public virtual void showgui()
 				GetComponent<AudioSource> ().Play ();
 				GetComponent<AudioSource> ().PlayOneShot (onbuttonclick);
 			}
+		}
+		if (GUI.Button (helpose, "", help)) {
+			helpdialog = true;
+			GetComponent<AudioSource> ().PlayOneShot (onbuttonclick);
 		}
 //-------------------------------------
 
