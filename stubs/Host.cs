@@ -116,7 +116,8 @@ namespace UnityEngine
 					{
 						if (p.rate < 0)
 							pending.Remove(p);
-						p.due += p.rate;
+						else
+							p.due += p.rate;
 						Send(p.owner, p.method);
 					}
 				}
