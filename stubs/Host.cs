@@ -78,7 +78,7 @@ namespace UnityEngine
 			levelTime += Time.deltaTime;
 			Time.time = (float)time;
 			Time.timeSinceLevelLoad = (float)levelTime;
-			List<MonoBehaviour> all = Behaviours();
+			MonoBehaviour[] all = Object.FindObjectsOfType<MonoBehaviour>();
 			foreach (MonoBehaviour b in all)
 			{
 				if (b && b.enabled && !b.started)
@@ -151,7 +151,7 @@ namespace UnityEngine
 			building = true;
 			levels[index].Value();
 			building = false;
-			foreach (MonoBehaviour b in Behaviours())
+			foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>())
 				Awake(b);
 		}
 
@@ -172,17 +172,7 @@ namespace UnityEngine
 				part.destroyed = true;
 		}
 
-		static List<MonoBehaviour> Behaviours()
-		{
-			var all = new List<MonoBehaviour>();
-			foreach (GameObject g in scene.ToArray())
-				foreach (Component c in g.components)
-					if (c is MonoBehaviour b)
-						all.Add(b);
-			return all;
-		}
-
-		static void Each(List<MonoBehaviour> all, string message)
+		static void Each(MonoBehaviour[] all, string message)
 		{
 			foreach (MonoBehaviour b in all)
 				if (b && b.enabled && b.started)
