@@ -95,6 +95,7 @@ public class RocketPrefab_Script : MonoBehaviour
 					num4++;
 				}
 				Destroy(gameObject);
+				break;
 			}
 			num++;
 		}

@@ -497,12 +497,12 @@ public class dumperscript : MonoBehaviour
 		{
 			Time.timeScale = 0f;
 			transform.rigidbody.Sleep();
+			// Example: with timeDuration 160 and startTime 50, score is 110.
+			score = (int)(timeDuration - startTime);
 			PlayerPrefs.SetInt(Application.loadedLevelName, score);
 			// Unlocks the next level by index. Example: finishing scene 3 writes LockedLevel4 = 4.
 			PlayerPrefs.SetInt("LockedLevel" + (Application.loadedLevel + 1), Application.loadedLevel + 1);
 			PlayerPrefs.Save();
-			// Example: with timeDuration 160 and startTime 50, score is 110.
-			score = (int)(timeDuration - startTime);
 			((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering))).enabled = false;
 			gmstate = gamestate.nonplay;
 			if (isleadAds)
@@ -695,7 +695,7 @@ public class dumperscript : MonoBehaviour
 				isPaused = false;
 				gmstate = gamestate.play;
 				// Example: paused at 30 s, resumed at 45 s, so timeDuration goes from 160 to 175.
-				timeDuration += Time.timeSinceLevelLoad - timer;
+				timeDuration += (int)(Time.timeSinceLevelLoad + 1f) - timer;
 			}
 			if (GUI.Button(new Rect((float)GetWidth(300f), (float)GetHeight(200f), (float)GetWidth(200f), (float)GetHeight(70f)), string.Empty, RestartButtonStyle))
 			{

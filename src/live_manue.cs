@@ -251,9 +251,7 @@ listviewbg=Resources.Load("LevelsMenu/level box") as Texture2D;
 desrptionbg=Resources.Load("LevelsMenu/mission details") as Texture2D;
 		
 
-// On every start all saved preferences are cleared, then only "LockedLevel1" is set to 1. Level 1
-// is therefore the only level that reads as unlocked when the menu opens.
-PlayerPrefs.DeleteAll();
+// Level 1 is always unlocked; the levels unlocked before are kept.
 PlayerPrefs.SetInt("LockedLevel1",1);
 PlayerPrefs.Save();
 	}

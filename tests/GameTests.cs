@@ -154,6 +154,8 @@ public class GameTests : IDisposable
 		Assert.True(Host.Prefs.ContainsKey("level1"));
 		Play("click 400 155", "frames 1");
 		Assert.Equal("level2", Application.loadedLevelName);
+		Play("key escape", "frames 1", "key escape", "frames 10", "click 625 115", "frames 2");
+		Assert.Equal(3, Host.Drawn.Count(line => line.EndsWith("LevelsMenu/lock")));
 	}
 
 	[Fact]
@@ -201,6 +203,7 @@ public class GameTests : IDisposable
 		Play("click 400 155", "frames 2");
 		Assert.DoesNotContain("pause-menu-frame", Screen);
 		Assert.Equal(1f, Time.timeScale);
+		Assert.Contains("\"Time : 02:39\"", Screen);
 		Play("key escape", "frames 1");
 		Assert.Contains("pause-menu-frame", Screen);
 		Play("key escape", "frames 1");
@@ -257,8 +260,10 @@ public class GameTests : IDisposable
 			nearest = Math.Min(nearest, Vector3.Distance(rocket.position, new Vector3(0, 2, 0)));
 		}
 		Assert.True(nearest < 3);
-		Play("collide rocket(Clone) truck", "frames 1");
-		Assert.Contains("sound explosion", log.ToString());
+		GameObject truck = GameObject.Find("truck");
+		rocket.GetComponent<RocketPrefab_Script>().OnCollisionEnter(new Collision { gameObject = truck, collider = truck.collider, contacts = new ContactPoint[2] });
+		Play("frames 1");
+		Assert.Equal(1, log.ToString().Split("sound explosion").Length - 1);
 		Assert.NotNull(GameObject.Find("explosion(Clone)"));
 		Assert.True(Part<Rigidbody>("truck").velocity.magnitude > 0);
 		Play("frames 100");
