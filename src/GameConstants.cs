@@ -1,5 +1,3 @@
-using System;
-
 public static class GameConstants
 {
 	/// <summary>

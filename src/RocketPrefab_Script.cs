@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
-using Boo.Lang;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class RocketPrefab_Script : MonoBehaviour
