@@ -85,7 +85,7 @@ public class RocketPrefab_Script : MonoBehaviour
 				int length2 = array.Length;
 				while (num4 < length2)
 				{
-					if ((bool)array[num4].rigidbody)
+					if (array[num4].rigidbody)
 					{
 						array[num4].rigidbody.constraints = RigidbodyConstraints.None;
 						array[num4].rigidbody.AddExplosionForce(num3, point, num2, 3f);

@@ -281,19 +281,19 @@ public class dumperscript : MonoBehaviour
 		ResumeButtonStyle.active.background = (Texture2D)Resources.Load("resume-btn-on");
 		// Layout values are given on an 800x480 reference screen and scaled by GetWidth and
 		// GetHeight.
-		btnForwardRect = new Rect((float)GetWidth(720f), (float)GetHeight(335f), (float)GetWidth(60f), (float)GetHeight(139f));
+		btnForwardRect = new Rect(GetWidth(720f), GetHeight(335f), GetWidth(60f), GetHeight(139f));
 		// The "pressed" rects are shorter and start lower, so the pressed button looks pushed in.
-		btnForwardRect1 = new Rect((float)GetWidth(720f), (float)GetHeight(350f), (float)GetWidth(60f), (float)GetHeight(125f));
-		btnBackwardRect = new Rect((float)GetWidth(180f), (float)GetHeight(40f), (float)GetWidth(150f), (float)GetHeight(69f));
-		tglbtnParkingRect = new Rect((float)GetWidth(660f), (float)GetHeight(180f), (float)GetWidth(130f), (float)GetHeight(130f));
-		btnBrakeRect = new Rect((float)GetWidth(600f), (float)GetHeight(405f), (float)GetWidth(110f), (float)GetHeight(69f));
-		btnBrakeRect1 = new Rect((float)GetWidth(600f), (float)GetHeight(415f), (float)GetWidth(110f), (float)GetHeight(59f));
-		timeframeRect = new Rect((float)GetWidth(582f), (float)GetHeight(1f), (float)GetWidth(200f), (float)GetHeight(50f));
-		GroupRect = new Rect(0f, 0f, (float)GetWidth(800f), (float)GetHeight(480f));
+		btnForwardRect1 = new Rect(GetWidth(720f), GetHeight(350f), GetWidth(60f), GetHeight(125f));
+		btnBackwardRect = new Rect(GetWidth(180f), GetHeight(40f), GetWidth(150f), GetHeight(69f));
+		tglbtnParkingRect = new Rect(GetWidth(660f), GetHeight(180f), GetWidth(130f), GetHeight(130f));
+		btnBrakeRect = new Rect(GetWidth(600f), GetHeight(405f), GetWidth(110f), GetHeight(69f));
+		btnBrakeRect1 = new Rect(GetWidth(600f), GetHeight(415f), GetWidth(110f), GetHeight(59f));
+		timeframeRect = new Rect(GetWidth(582f), GetHeight(1f), GetWidth(200f), GetHeight(50f));
+		GroupRect = new Rect(0f, 0f, GetWidth(800f), GetHeight(480f));
 		// Uses fixed pixel offsets and size, so this rect does not scale with the screen.
-		DialogBoxRect = new Rect((float)(Screen.width / 2 - 380), (float)(Screen.height / 2 - 250), 300f, 300f);
-		CameraRect = new Rect((float)GetWidth(730f), (float)GetHeight(10f), (float)GetWidth(60f), (float)GetHeight(59f));
-		pauseRect = new Rect((float)GetWidth(10f), (float)GetHeight(10f), (float)GetWidth(60f), (float)GetHeight(59f));
+		DialogBoxRect = new Rect(Screen.width / 2 - 380, Screen.height / 2 - 250, 300f, 300f);
+		CameraRect = new Rect(GetWidth(730f), GetHeight(10f), GetWidth(60f), GetHeight(59f));
+		pauseRect = new Rect(GetWidth(10f), GetHeight(10f), GetWidth(60f), GetHeight(59f));
 		CameraViewChanged = false;
 		cameraCurrentView = CameraAngles.Normal;
 		labels.normal.textColor = Color.white;
@@ -367,7 +367,7 @@ public class dumperscript : MonoBehaviour
 		{
 			audio.pitch = 2f;
 		}
-		((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering))).enabled = true;
+		GetComponent<dumpertuchsteering>().enabled = true;
 		// Torque is divided by the gear ratio, so a higher ratio gives less drive. simplevaue sets
 		// the throttle and its sign.
 		FrontLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * simplevaue;
@@ -484,7 +484,7 @@ public class dumperscript : MonoBehaviour
 		{
 			playstate();
 			Time.timeScale = 1f;
-			((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering))).enabled = true;
+			GetComponent<dumpertuchsteering>().enabled = true;
 		}
 		// Scene index 6 shows the "game complete" dialog. This branch saves no progress.
 		if (Application.loadedLevel == 6 && !isCrashed && levelCompleted && !isPaused)
@@ -503,7 +503,7 @@ public class dumperscript : MonoBehaviour
 			// Unlocks the next level by index. Example: finishing scene 3 writes LockedLevel4 = 4.
 			PlayerPrefs.SetInt("LockedLevel" + (Application.loadedLevel + 1), Application.loadedLevel + 1);
 			PlayerPrefs.Save();
-			((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering))).enabled = false;
+			GetComponent<dumpertuchsteering>().enabled = false;
 			gmstate = gamestate.nonplay;
 			if (isleadAds)
 			{
@@ -523,7 +523,7 @@ public class dumperscript : MonoBehaviour
 			}
 			gmstate = gamestate.nonplay;
 			ShowDialog(Dialogs.Crashed);
-			((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering))).enabled = false;
+			GetComponent<dumpertuchsteering>().enabled = false;
 			PlayerPrefs.SetInt("PauseAds", 1);
 		}
 		// The clock advances only during play. It freezes while paused, crashed or complete.
@@ -534,10 +534,10 @@ public class dumperscript : MonoBehaviour
 		}
 		// The timer is shown until startTime reaches timeDuration. After that, timeOver latches
 		// true.
-		if ((double)startTime < timeDuration)
+		if (startTime < timeDuration)
 		{
 			labels.fontSize = TimerFormat.getFontSize(22);
-			GUI.Box(new Rect(0.75f * (float)w, 0.02f * (float)h, 200f, 40f), "Time : " + TimerFormat.FormatTime(Etimer), labels);
+			GUI.Box(new Rect(0.75f * w, 0.02f * h, 200f, 40f), "Time : " + TimerFormat.FormatTime(Etimer), labels);
 		}
 		else
 		{
@@ -549,7 +549,7 @@ public class dumperscript : MonoBehaviour
 		{
 			transform.rigidbody.Sleep();
 			Time.timeScale = 0f;
-			((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering))).enabled = false;
+			GetComponent<dumpertuchsteering>().enabled = false;
 			gmstate = gamestate.nonplay;
 			if (isDeathAds)
 			{
@@ -563,7 +563,7 @@ public class dumperscript : MonoBehaviour
 		{
 			transform.rigidbody.Sleep();
 			Time.timeScale = 0f;
-			((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering))).enabled = false;
+			GetComponent<dumpertuchsteering>().enabled = false;
 			gmstate = gamestate.nonplay;
 			ShowDialog(Dialogs.Paused);
 			PlayerPrefs.SetInt("PauseAds", 1);
@@ -625,16 +625,16 @@ public class dumperscript : MonoBehaviour
 		if (dialog == Dialogs.Success)
 		{
 			GUI.BeginGroup(GroupRect);
-			GUI.DrawTexture(new Rect((float)GetWidth(180f), (float)GetHeight(40f), (float)GetWidth(440f), (float)GetHeight(334f)), TitleTexture);
-			if (GUI.Button(new Rect((float)GetWidth(300f), (float)GetHeight(280f), (float)GetWidth(200f), (float)GetHeight(70f)), string.Empty, LevelsButtonStyle))
+			GUI.DrawTexture(new Rect(GetWidth(180f), GetHeight(40f), GetWidth(440f), GetHeight(334f)), TitleTexture);
+			if (GUI.Button(new Rect(GetWidth(300f), GetHeight(280f), GetWidth(200f), GetHeight(70f)), string.Empty, LevelsButtonStyle))
 			{
 				Application.LoadLevel("manue");
 			}
-			if (GUI.Button(new Rect((float)GetWidth(300f), (float)GetHeight(200f), (float)GetWidth(200f), (float)GetHeight(70f)), string.Empty, RestartButtonStyle))
+			if (GUI.Button(new Rect(GetWidth(300f), GetHeight(200f), GetWidth(200f), GetHeight(70f)), string.Empty, RestartButtonStyle))
 			{
 				Application.LoadLevel(Application.loadedLevelName);
 			}
-			if (GUI.Button(new Rect((float)GetWidth(300f), (float)GetHeight(120f), (float)GetWidth(200f), (float)GetHeight(70f)), string.Empty, NextButtonStyle))
+			if (GUI.Button(new Rect(GetWidth(300f), GetHeight(120f), GetWidth(200f), GetHeight(70f)), string.Empty, NextButtonStyle))
 			{
 				Application.LoadLevel(Application.loadedLevel + 1);
 			}
@@ -643,30 +643,30 @@ public class dumperscript : MonoBehaviour
 		else if (dialog == Dialogs.Success1)
 		{
 			GUI.BeginGroup(GroupRect);
-			GUI.DrawTexture(new Rect((float)GetWidth(180f), (float)GetHeight(40f), (float)GetWidth(440f), (float)GetHeight(350f)), TitleTexture);
-			if (GUI.Button(new Rect((float)GetWidth(310f), (float)GetHeight(200f), (float)GetWidth(200f), (float)GetHeight(60f)), string.Empty, LevelsButtonStyle))
+			GUI.DrawTexture(new Rect(GetWidth(180f), GetHeight(40f), GetWidth(440f), GetHeight(350f)), TitleTexture);
+			if (GUI.Button(new Rect(GetWidth(310f), GetHeight(200f), GetWidth(200f), GetHeight(60f)), string.Empty, LevelsButtonStyle))
 			{
 				Application.LoadLevel("manue");
 			}
-			if (GUI.Button(new Rect((float)GetWidth(310f), (float)GetHeight(120f), (float)GetWidth(200f), (float)GetHeight(60f)), string.Empty, RestartButtonStyle))
+			if (GUI.Button(new Rect(GetWidth(310f), GetHeight(120f), GetWidth(200f), GetHeight(60f)), string.Empty, RestartButtonStyle))
 			{
 				Application.LoadLevel(Application.loadedLevelName);
 			}
-			GUI.Label(new Rect((float)GetWidth(270f), (float)GetHeight(270f), (float)GetWidth(300f), (float)GetHeight(70f)), "You Have Successfully Complete the Game");
+			GUI.Label(new Rect(GetWidth(270f), GetHeight(270f), GetWidth(300f), GetHeight(70f)), "You Have Successfully Complete the Game");
 			GUI.EndGroup();
 		}
 		else if (dialog == Dialogs.Crashed)
 		{
 			GUI.BeginGroup(GroupRect);
-			GUI.DrawTexture(new Rect((float)GetWidth(180f), (float)GetHeight(40f), (float)GetWidth(440f), (float)GetHeight(334f)), levelfailedtxture);
-			if (GUI.Button(new Rect((float)GetWidth(300f), (float)GetHeight(150f), (float)GetWidth(200f), (float)GetHeight(70f)), string.Empty, RestartButtonStyle))
+			GUI.DrawTexture(new Rect(GetWidth(180f), GetHeight(40f), GetWidth(440f), GetHeight(334f)), levelfailedtxture);
+			if (GUI.Button(new Rect(GetWidth(300f), GetHeight(150f), GetWidth(200f), GetHeight(70f)), string.Empty, RestartButtonStyle))
 			{
 				Application.LoadLevel(Application.loadedLevelName);
 				// isCrashed is static, so it is cleared here. Start also resets it in the new
 				// scene.
 				isCrashed = false;
 			}
-			if (GUI.Button(new Rect((float)GetWidth(300f), (float)GetHeight(240f), (float)GetWidth(200f), (float)GetHeight(70f)), string.Empty, LevelsButtonStyle))
+			if (GUI.Button(new Rect(GetWidth(300f), GetHeight(240f), GetWidth(200f), GetHeight(70f)), string.Empty, LevelsButtonStyle))
 			{
 				Application.LoadLevel("manue");
 			}
@@ -675,12 +675,12 @@ public class dumperscript : MonoBehaviour
 		else if (dialog == Dialogs.TimeOver)
 		{
 			GUI.BeginGroup(GroupRect);
-			GUI.DrawTexture(new Rect((float)GetWidth(180f), (float)GetHeight(40f), (float)GetWidth(440f), (float)GetHeight(334f)), LevelTimetxture);
-			if (GUI.Button(new Rect((float)GetWidth(300f), (float)GetHeight(150f), (float)GetWidth(200f), (float)GetHeight(70f)), string.Empty, RestartButtonStyle))
+			GUI.DrawTexture(new Rect(GetWidth(180f), GetHeight(40f), GetWidth(440f), GetHeight(334f)), LevelTimetxture);
+			if (GUI.Button(new Rect(GetWidth(300f), GetHeight(150f), GetWidth(200f), GetHeight(70f)), string.Empty, RestartButtonStyle))
 			{
 				Application.LoadLevel(Application.loadedLevelName);
 			}
-			if (GUI.Button(new Rect((float)GetWidth(300f), (float)GetHeight(230f), (float)GetWidth(200f), (float)GetHeight(70f)), string.Empty, LevelsButtonStyle))
+			if (GUI.Button(new Rect(GetWidth(300f), GetHeight(230f), GetWidth(200f), GetHeight(70f)), string.Empty, LevelsButtonStyle))
 			{
 				Application.LoadLevel("manue");
 			}
@@ -689,19 +689,19 @@ public class dumperscript : MonoBehaviour
 		else if (dialog == Dialogs.Paused)
 		{
 			GUI.BeginGroup(GroupRect);
-			GUI.DrawTexture(new Rect((float)GetWidth(180f), (float)GetHeight(40f), (float)GetWidth(440f), (float)GetHeight(334f)), LevelPausedTexture);
-			if (GUI.Button(new Rect((float)GetWidth(300f), (float)GetHeight(120f), (float)GetWidth(200f), (float)GetHeight(70f)), string.Empty, ResumeButtonStyle))
+			GUI.DrawTexture(new Rect(GetWidth(180f), GetHeight(40f), GetWidth(440f), GetHeight(334f)), LevelPausedTexture);
+			if (GUI.Button(new Rect(GetWidth(300f), GetHeight(120f), GetWidth(200f), GetHeight(70f)), string.Empty, ResumeButtonStyle))
 			{
 				isPaused = false;
 				gmstate = gamestate.play;
 				// Example: paused at 30 s, resumed at 45 s, so timeDuration goes from 160 to 175.
 				timeDuration += (int)(Time.timeSinceLevelLoad + 1f) - timer;
 			}
-			if (GUI.Button(new Rect((float)GetWidth(300f), (float)GetHeight(200f), (float)GetWidth(200f), (float)GetHeight(70f)), string.Empty, RestartButtonStyle))
+			if (GUI.Button(new Rect(GetWidth(300f), GetHeight(200f), GetWidth(200f), GetHeight(70f)), string.Empty, RestartButtonStyle))
 			{
 				Application.LoadLevel(Application.loadedLevelName);
 			}
-			if (GUI.Button(new Rect((float)GetWidth(300f), (float)GetHeight(280f), (float)GetWidth(200f), (float)GetHeight(70f)), string.Empty, LevelsButtonStyle))
+			if (GUI.Button(new Rect(GetWidth(300f), GetHeight(280f), GetWidth(200f), GetHeight(70f)), string.Empty, LevelsButtonStyle))
 			{
 				Application.LoadLevel("manue");
 			}
@@ -799,7 +799,7 @@ public class dumperscript : MonoBehaviour
 	public virtual int GetHeight(float value)
 	{
 		float num = value * 100f / 480f;
-		return UnityBuiltins.parseInt((float)Screen.height * num / 100f);
+		return UnityBuiltins.parseInt(Screen.height * num / 100f);
 	}
 
 	/// <summary>
@@ -809,6 +809,6 @@ public class dumperscript : MonoBehaviour
 	public virtual int GetWidth(float value)
 	{
 		float num = value * 100f / 800f;
-		return UnityBuiltins.parseInt((float)Screen.width * num / 100f);
+		return UnityBuiltins.parseInt(Screen.width * num / 100f);
 	}
 }

@@ -413,13 +413,13 @@ public virtual void MapMenu()
  SliderSkin=Resources.Load("SliderSkin") as  GUISkin;
 GUI.skin = SliderSkin;
 			
-		createLevelItem(1,(float)GetWidth(90),(float)GetHeight(120),(float)GetWidth(200),(float)GetHeight(150), level1Texture,"Level 1");
+		createLevelItem(1,GetWidth(90),GetHeight(120),GetWidth(200),GetHeight(150), level1Texture,"Level 1");
 
-		createLevelItem(2,(float)GetWidth(300),(float)GetHeight(120),(float)GetWidth(200),(float)GetHeight(150), level2Texture,"Level 2");
+		createLevelItem(2,GetWidth(300),GetHeight(120),GetWidth(200),GetHeight(150), level2Texture,"Level 2");
 		
-		createLevelItem(3,(float)GetWidth(510),(float)GetHeight(120),(float)GetWidth(200),(float)GetHeight(150), level3Texture,"Level 3");
-		createLevelItem(4,(float)GetWidth(190),(float)GetHeight(280),(float)GetWidth(200),(float)GetHeight(150), level4Texture,"Level 4");
-		createLevelItem(5,(float)GetWidth(410),(float)GetHeight(280),(float)GetWidth(200),(float)GetHeight(150), level5Texture,"Level 5");
+		createLevelItem(3,GetWidth(510),GetHeight(120),GetWidth(200),GetHeight(150), level3Texture,"Level 3");
+		createLevelItem(4,GetWidth(190),GetHeight(280),GetWidth(200),GetHeight(150), level4Texture,"Level 4");
+		createLevelItem(5,GetWidth(410),GetHeight(280),GetWidth(200),GetHeight(150), level5Texture,"Level 5");
 		
 if(GUI.Button(playPos,"",playStyle)) 
 		{
