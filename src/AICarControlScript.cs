@@ -43,9 +43,9 @@ public class AICarControlScript : MonoBehaviour
 		// Places the car 20% of the track width right of x = 0. For example, width 50 gives x =
 		// 10.
 		DistanceFromRoadCenter = TrackWidth * 20 / 100;
-		Vector3 vector = transform.position;
-		vector.x = DistanceFromRoadCenter;
-		transform.position = vector;
+		Vector3 position = transform.position;
+		position.x = DistanceFromRoadCenter;
+		transform.position = position;
 		// This yaw step per rotation stays fixed after Start. Speed 20 gives about 0.087 degrees.
 		DeltaAngle = Speed / 230;
 		if (!(transform.position.x <= 0))
@@ -65,15 +65,14 @@ public class AICarControlScript : MonoBehaviour
 		// swerve.
 		if (!(playerCar.transform.position.z <= transform.position.z + GameConstants.ComputerCarDistance / 3))
 		{
-			Vector3 vector = transform.position;
-			vector.z = SecondComputerCar.transform.position.z + GameConstants.ComputerCarDistance;
-			transform.position = vector;
-			int num = 0;
-			Quaternion quaternion = transform.rotation;
-			Vector3 vector2 = quaternion.eulerAngles;
-			vector2.y = num;
-			quaternion.eulerAngles = vector2;
-			transform.rotation = quaternion;
+			Vector3 position = transform.position;
+			position.z = SecondComputerCar.transform.position.z + GameConstants.ComputerCarDistance;
+			transform.position = position;
+			Quaternion rotation = transform.rotation;
+			Vector3 angles = rotation.eulerAngles;
+			angles.y = 0;
+			rotation.eulerAngles = angles;
+			transform.rotation = rotation;
 			CreateRandNum = true;
 			turn = true;
 			if (!(transform.position.x <= 0))
@@ -141,12 +140,11 @@ public class AICarControlScript : MonoBehaviour
 			{
 				turn = false;
 				turnToLeft = false;
-				int num = 0;
-				Quaternion quaternion = transform.rotation;
-				Vector3 vector = quaternion.eulerAngles;
-				vector.y = num;
-				quaternion.eulerAngles = vector;
-				transform.rotation = quaternion;
+				Quaternion rotation = transform.rotation;
+				Vector3 angles = rotation.eulerAngles;
+				angles.y = 0;
+				rotation.eulerAngles = angles;
+				transform.rotation = rotation;
 			}
 		}
 	}
@@ -170,12 +168,11 @@ public class AICarControlScript : MonoBehaviour
 			{
 				turn = false;
 				turnToRight = false;
-				int num = 0;
-				Quaternion quaternion = transform.rotation;
-				Vector3 vector = quaternion.eulerAngles;
-				vector.y = num;
-				quaternion.eulerAngles = vector;
-				transform.rotation = quaternion;
+				Quaternion rotation = transform.rotation;
+				Vector3 angles = rotation.eulerAngles;
+				angles.y = 0;
+				rotation.eulerAngles = angles;
+				transform.rotation = rotation;
 			}
 		}
 	}

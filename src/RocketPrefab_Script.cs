@@ -55,47 +55,44 @@ public class RocketPrefab_Script : MonoBehaviour
 			// Velocity is reset along the nose every step, so the rocket turns instead of
 			// drifting.
 			homingMissile.velocity = transform.forward * missileVelocity;
-			Quaternion b = Quaternion.LookRotation(targetPos - transform.position);
+			Quaternion targetRotation = Quaternion.LookRotation(targetPos - transform.position);
 			// turn is degrees per physics step. At the default 0.02 s step, 20 allows 1000 degrees
 			// a second.
-			homingMissile.MoveRotation(Quaternion.RotateTowards(transform.rotation, b, turn));
+			homingMissile.MoveRotation(Quaternion.RotateTowards(transform.rotation, targetRotation, turn));
 		}
 	}
 	
 	public virtual void OnCollisionEnter(Collision collision)
 	{
-		int num = 0;
+		int i = 0;
 		ContactPoint[] contacts = collision.contacts;
-		int length = contacts.Length;
-		while (num < length)
+		while (i < contacts.Length)
 		{
 			if (collision.gameObject.tag == targetTag)
 			{
 				AudioSource.PlayClipAtPoint(explosionClip, transform.position);
 				Instantiate(explosion_Prefab, collision.collider.transform.position, transform.rotation);
 				smokePrefab.emissionRate = 0;
-				float num2 = 10f;
-				float num3 = 1000000f;
-				Vector3 point = contacts[num].point;
+				float radius = 10f;
+				float power = 1000000f;
+				Vector3 point = contacts[i].point;
 				// Every rigidbody within 10 units of the contact is unfrozen and pushed with force
 				// 1,000,000 and upwards modifier 3.
-				Collider[] colliders = Physics.OverlapSphere(point, num2);
-				int num4 = 0;
-				Collider[] array = colliders;
-				int length2 = array.Length;
-				while (num4 < length2)
+				Collider[] colliders = Physics.OverlapSphere(point, radius);
+				int j = 0;
+				while (j < colliders.Length)
 				{
-					if (array[num4].rigidbody)
+					if (colliders[j].rigidbody)
 					{
-						array[num4].rigidbody.constraints = RigidbodyConstraints.None;
-						array[num4].rigidbody.AddExplosionForce(num3, point, num2, 3f);
+						colliders[j].rigidbody.constraints = RigidbodyConstraints.None;
+						colliders[j].rigidbody.AddExplosionForce(power, point, radius, 3f);
 					}
-					num4++;
+					j++;
 				}
 				Destroy(gameObject);
 				break;
 			}
-			num++;
+			i++;
 		}
 	}
 	

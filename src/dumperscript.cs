@@ -308,8 +308,6 @@ public class dumperscript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		GameObject gameObject = GameObject.Find("parkingarea");
-		GameObject gameObject2 = GameObject.Find("truck");
 		// Holding space applies the brake. Releasing it clears the brake. Other scripts may also
 		// write brakevaue.
 		if (Input.GetKey("space"))
@@ -378,42 +376,38 @@ public class dumperscript : MonoBehaviour
 		// Writes the front brake torque again after the block above. The value is the same.
 		FrontLeftWheel.brakeTorque = brakevaue;
 		FrontRightWheel.brakeTorque = brakevaue;
-		int touchCount = Input.touchCount;
-
 		// Touch tracking per frame: Clean marks all trackers. Updated or new touches follow.
 		// Trackers not dirty afterwards are ended.
 		foreach (dumperTouchTracker tracker in trackers)
 		{
 			tracker.Clean();
 		}
-		int i = 0;
 		Touch[] touches = Input.touches;
-
-		for (int length = touches.Length; i < length; ++i)
+		for (int i = 0; i < touches.Length; ++i)
 		{
 			// A finger whose entry was ended is null here, so a reused fingerId gets a new
 			// tracker.
-			dumperTouchTracker dumperTouchTracker3 = (dumperTouchTracker)trackerLookup[touches[i].fingerId];
-			if (dumperTouchTracker3 != null)
+			dumperTouchTracker tracker = (dumperTouchTracker)trackerLookup[touches[i].fingerId];
+			if (tracker != null)
 			{
-				dumperTouchTracker3.Update(touches[i]);
+				tracker.Update(touches[i]);
 			}
 			else
 			{
-				dumperTouchTracker3 = BeginTracking(touches[i]);
+				BeginTracking(touches[i]);
 			}
 		}
 		// Ended trackers are collected first because trackers cannot be changed while it is being
 		// enumerated.
-		ArrayList arrayList = new ArrayList();
+		ArrayList endedTrackers = new ArrayList();
 		foreach (dumperTouchTracker tracker in trackers)
 		{
 			if (!tracker.isDirty)
 			{
-				arrayList.Add(tracker);
+				endedTrackers.Add(tracker);
 			}
 		}
-		foreach (dumperTouchTracker tracker in arrayList)
+		foreach (dumperTouchTracker tracker in endedTrackers)
 		{
 			EndTracking(tracker);
 		}
@@ -450,10 +444,10 @@ public class dumperscript : MonoBehaviour
 
 	public virtual dumperTouchTracker BeginTracking(Touch touch)
 	{
-		dumperTouchTracker dumperTouchTracker = new dumperTouchTracker(touch);
-		trackers.Add(dumperTouchTracker);
-		trackerLookup[touch.fingerId] = dumperTouchTracker;
-		return dumperTouchTracker;
+		dumperTouchTracker tracker = new dumperTouchTracker(touch);
+		trackers.Add(tracker);
+		trackerLookup[touch.fingerId] = tracker;
+		return tracker;
 	}
 
 	/// <summary>
@@ -766,29 +760,29 @@ public class dumperscript : MonoBehaviour
 	{
 		if (!(EngineRPM < MaxEngineRPM))
 		{
-			int num = CurrentGear;
+			int gear = CurrentGear;
 			for (int i = 0; i < GearRatio.Length; i++)
 			{
 				if (!(FrontLeftWheel.rpm * GearRatio[i] >= MaxEngineRPM))
 				{
-					num = i;
+					gear = i;
 					break;
 				}
 			}
-			CurrentGear = num;
+			CurrentGear = gear;
 		}
 		if (!(EngineRPM > MinEngineRPM))
 		{
-			int num2 = CurrentGear;
-			for (int num3 = GearRatio.Length - 1; num3 >= 0; num3--)
+			int gear = CurrentGear;
+			for (int i = GearRatio.Length - 1; i >= 0; i--)
 			{
-				if (!(FrontLeftWheel.rpm * GearRatio[num3] <= MinEngineRPM))
+				if (!(FrontLeftWheel.rpm * GearRatio[i] <= MinEngineRPM))
 				{
-					num2 = num3;
+					gear = i;
 					break;
 				}
 			}
-			CurrentGear = num2;
+			CurrentGear = gear;
 		}
 	}
 
@@ -798,8 +792,8 @@ public class dumperscript : MonoBehaviour
 	/// </summary>
 	public virtual int GetHeight(float value)
 	{
-		float num = value * 100f / 480f;
-		return UnityBuiltins.parseInt(Screen.height * num / 100f);
+		float percent = value * 100f / 480f;
+		return UnityBuiltins.parseInt(Screen.height * percent / 100f);
 	}
 
 	/// <summary>
@@ -808,7 +802,7 @@ public class dumperscript : MonoBehaviour
 	/// </summary>
 	public virtual int GetWidth(float value)
 	{
-		float num = value * 100f / 800f;
-		return UnityBuiltins.parseInt(Screen.width * num / 100f);
+		float percent = value * 100f / 800f;
+		return UnityBuiltins.parseInt(Screen.width * percent / 100f);
 	}
 }

@@ -26,11 +26,11 @@ public class motion : MonoBehaviour
 	/// </summary>
 	public virtual void OnAnimatorMove()
 	{
-		Vector3 vector = transform.position;
-		vector.x += WalkX * Time.deltaTime;
-		vector.y += WalkY * Time.deltaTime;
-		vector.z += WalkZ * Time.deltaTime;
-		transform.position = vector;
+		Vector3 position = transform.position;
+		position.x += WalkX * Time.deltaTime;
+		position.y += WalkY * Time.deltaTime;
+		position.z += WalkZ * Time.deltaTime;
+		transform.position = position;
 	}
 	
 	public virtual void Main()
